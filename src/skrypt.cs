@@ -36,9 +36,9 @@ public class skrypt : MonoBehaviour {
 		if (numberOfBall == 5){
 			
 			for (int i = 0; i < 4; i++){
-				Instantiate(ball);
-				ball.name = (i+1).ToString();
-				ball.transform.position = new Vector2(i* 150,0);
+				GameObject copy = Instantiate(ball);
+				copy.name = (i+1).ToString();
+				copy.transform.position = new Vector2(i* 150,0);
 				}
 			winValue = 99;
 		}
@@ -83,18 +83,19 @@ public class skrypt : MonoBehaviour {
 		music_flag = false;
 		
 		if (leftScore >=winValue || rightScore >=winValue){
-			// flag keeps the winning sound to one play, while this block runs every frame once a
+			// flag keeps the winning sound and the finish to one run, while this block runs every frame once a
 			// player reaches winValue.
-			if(flag)
+			if(flag){
 				audio.PlayOneShot(winning, 0.7F);
+				StartCoroutine(FinishGame());
+			}
 			flag = false;
-			StartCoroutine(FinishGame());
 			
 		}		
 	}
 	IEnumerator FinishGame() {
 		Time.timeScale = 0;
-		yield return new WaitForSeconds(5);
+		yield return new WaitForSecondsRealtime(5);
 		Time.timeScale = 1;
 	}
 	// Wyniki 

@@ -18,8 +18,8 @@ namespace UnityEngine {
 		public T GetComponent<T>() => gameObject.components.OfType<T>().First();
 	}
 	public class MonoBehaviour : Component {
-		// Runs to the first yield only: WaitForSeconds counts scaled time, so the win holds Time.timeScale at 0.
-		public void StartCoroutine(IEnumerator routine) => routine.MoveNext();
+		// Runs a routine through its real-time waits.
+		public async void StartCoroutine(IEnumerator routine) { while (routine.MoveNext() && routine.Current is WaitForSecondsRealtime wait) await Task.Delay((int)(wait.seconds * 1000)); }
 		// Calls a private Start, Update or FixedUpdate.
 		public void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
 	}
@@ -52,7 +52,7 @@ namespace UnityEngine {
 		public static Vector2 operator *(Vector2 v, float d) => new(v.x * d, v.y * d);
 	}
 	public record struct Vector3(float x, float y, float z);
-	public record WaitForSeconds(float seconds);
+	public record WaitForSecondsRealtime(float seconds);
 }
 
 namespace UnityEngine.UI {

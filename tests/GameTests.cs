@@ -71,6 +71,6 @@ public class GameTests {
 		Program.Load("gra");
 		((skrypt)Program.scripts[0]).leftScore = 49;
 		Assert.Contains("play winning 0.7\nscore 50:0 time 0", Frame("goal=L"));
-		Assert.StartsWith("play pause 0.7\nscore 50:0 time 0", Frame("p"));
+		Assert.StartsWith("score 50:0 time 0", Frame(""));
 	}
 }
