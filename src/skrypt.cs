@@ -100,7 +100,7 @@ public class skrypt : MonoBehaviour {
 	}
 	// Wyniki 
 	public void UpdateScore() {
-		scoreTextL.text = string.Empty +leftScore;
-		scoreTextR.text = string.Empty +rightScore;
+		scoreTextL.text = leftScore.ToString();
+		scoreTextR.text = rightScore.ToString();
 	}
 }
