@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not rebuilt: the members src/ and example/ use, printing what it would play or do.
+// Stand-in for the Unity engine: the members src/ and example/ use, printing what it would play or do.
 using System.Collections;
 using System.Reflection;
 
