@@ -19,7 +19,7 @@ public class skrypt : MonoBehaviour {
 	private AudioSource audio;
 	public GameObject leftPaddle;
 	public GameObject rightPaddle;
-	private bool flag = true;
+	private bool win_flag = true;
 	public int winValue;
 	private bool music_flag = true;
 	
@@ -83,13 +83,13 @@ public class skrypt : MonoBehaviour {
 		music_flag = false;
 		
 		if (leftScore >=winValue || rightScore >=winValue){
-			// flag keeps the winning sound and the finish to one run, while this block runs every frame once a
+			// win_flag keeps the winning sound and the finish to one run, while this block runs every frame once a
 			// player reaches winValue.
-			if(flag){
+			if(win_flag){
 				audio.PlayOneShot(winning, 0.7F);
 				StartCoroutine(FinishGame());
 			}
-			flag = false;
+			win_flag = false;
 			
 		}		
 	}
